@@ -1,0 +1,12 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Adds nothing to MenuMoreGamesButton.
+/// </summary>
+public class MoreGamesImageMenu : MenuMoreGamesButton
+{
+	public MoreGamesImageMenu ()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty Start still makes Unity call it on this component.
+/// </summary>
+public class ObjectGroupLevels : MonoBehaviour {
+  void Start () {
+  }
+
+
+}
