@@ -35,6 +35,7 @@ public class BCManager : MonoBehaviour
             bc.Stop(false);
         }
         bc = new BC();
+        bc.Name = name;
         bc.IE = f;
         BCManager.StartBc(bc);
     }
@@ -46,6 +47,7 @@ public class BCManager : MonoBehaviour
             bca.Stop(false);
         }
         bca = new BCAdvanced();
+        bca.Name = name;
         bca.IE = f;
         bca.OnComplete = onComplete;
         bca.OnFail = onFail;
@@ -54,6 +56,7 @@ public class BCManager : MonoBehaviour
 
     private static void StartBc(BC bc)
     {
+        BCManager.Running.Add(bc);
         BCManager.CreateAndStartBCMB(bc);
     }
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameManager : ALRORIOSingleton<GameManager> {
+
+    public bool inGame;
+}

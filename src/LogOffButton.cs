@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LogOffButton : MenuButton {
+
+    public override void OnClick() {
+        PlayerPrefs.DeleteKey("nickname");
+        GetComponentInParent<ProfileScreen>().ReturnMenu();
+    }
+}
