@@ -3,10 +3,11 @@ using UnityEngine;
 public class OptionsButton : MenuToggle {
 
     public override void OnToggle(bool toggled) {
+        OptionsScreen Options = Menu.GetComponentInChildren<OptionsScreen>();
         if (toggled) {
-            Menu.GetComponentInChildren<OptionsScreen>().ActivateMenu();
+            Options.ActivateMenu();
         } else {
-            Menu.GetComponentInChildren<OptionsScreen>().ReturnMenu();
+            Options.ReturnMenu();
         }
     }
 }

@@ -16,7 +16,7 @@ namespace UnityEngine
             set
             {
                 isEnabled = value;
-                (this as MonoBehaviour)?.Refresh();
+                Refresh();
             }
         }
     }
@@ -42,7 +42,7 @@ namespace UnityEngine
         }
 
         // Awake once its object is active, then OnEnable or OnDisable as it turns on or off.
-        internal void Refresh()
+        internal override void Refresh()
         {
             if (!awoken && !destroyed && gameObject.activeInHierarchy)
             {

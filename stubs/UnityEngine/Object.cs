@@ -27,12 +27,12 @@ namespace UnityEngine
                 foreach (Transform child in g.transform.children.ToArray()) Destroy(child.gameObject);
                 g.transform.parent?.children.Remove(g.transform);
                 Host.Objects.Remove(g);
-                foreach (Component c in g.components) { c.destroyed = true; (c as MonoBehaviour)?.Refresh(); }
+                foreach (Component c in g.components) { c.destroyed = true; c.Refresh(); }
             }
             else if (o is Component c)
             {
                 c.gameObject.components.Remove(c);
-                (c as MonoBehaviour)?.Refresh();
+                c.Refresh();
             }
         }
 
@@ -82,7 +82,7 @@ namespace UnityEngine
         {
             T component = new T { gameObject = this };
             components.Add(component);
-            (component as MonoBehaviour)?.Refresh();
+            component.Refresh();
             return component;
         }
 
@@ -91,7 +91,7 @@ namespace UnityEngine
         // Awake, OnEnable and OnDisable for this object and those below it, as their state asks.
         internal void Wake()
         {
-            foreach (Component c in components.ToArray()) (c as MonoBehaviour)?.Refresh();
+            foreach (Component c in components.ToArray()) c.Refresh();
             foreach (Transform child in transform.children.ToArray()) child.gameObject.Wake();
         }
 
@@ -142,6 +142,9 @@ namespace UnityEngine
         }
 
         internal virtual void Fresh() { }
+
+        // Only behaviours have a lifecycle to follow.
+        internal virtual void Refresh() { }
     }
 
     public class Transform : Component
