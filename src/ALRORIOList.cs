@@ -30,7 +30,6 @@ public abstract class ALRORIOList<T> : ALRORIO
             Units = new List<T>();
             ActiveUnits = new List<T>();
         }
-        // Objects are never removed from Units, even when destroyed.
         Units.Add((T)this); //Die Methodenaufrufer-Referenz wird in der List abgelegt
     }
 
@@ -45,5 +44,10 @@ public abstract class ALRORIOList<T> : ALRORIO
     {
         ActiveUnits.Remove((T)this);
 
+    }
+
+    protected virtual void OnDestroy() //sobald das Objekt zerstoert wird
+    {
+        Units.Remove((T)this);
     }
 }

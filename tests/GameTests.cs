@@ -359,6 +359,8 @@ public class GameTests
         Assert.Contains(inactive, Unit.Units);
         Assert.Contains(active, Unit.ActiveUnits);
         Assert.DoesNotContain(inactive, Unit.ActiveUnits);
+        Object.Destroy(inactive.gameObject);
+        Assert.DoesNotContain(inactive, Unit.Units);
     }
 
     [Fact]

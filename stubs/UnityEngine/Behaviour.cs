@@ -56,6 +56,12 @@ namespace UnityEngine
             Call(now ? "OnEnable" : "OnDisable");
         }
 
+        // OnDestroy, as in Unity, only for a behaviour that has awoken.
+        internal override void End()
+        {
+            if (awoken) Call("OnDestroy");
+        }
+
         // As Unity does, finds the method by name on the type or a base type, private ones included.
         internal void Call(string method)
         {

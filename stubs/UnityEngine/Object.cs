@@ -27,12 +27,13 @@ namespace UnityEngine
                 foreach (Transform child in g.transform.children.ToArray()) Destroy(child.gameObject);
                 g.transform.parent?.children.Remove(g.transform);
                 Host.Objects.Remove(g);
-                foreach (Component c in g.components) { c.destroyed = true; c.Refresh(); }
+                foreach (Component c in g.components) { c.destroyed = true; c.Refresh(); c.End(); }
             }
             else if (o is Component c)
             {
                 c.gameObject.components.Remove(c);
                 c.Refresh();
+                c.End();
             }
         }
 
@@ -145,6 +146,7 @@ namespace UnityEngine
 
         // Only behaviours have a lifecycle to follow.
         internal virtual void Refresh() { }
+        internal virtual void End() { }
     }
 
     public class Transform : Component
