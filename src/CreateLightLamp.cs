@@ -23,7 +23,7 @@ public class CreateLightLamp : MonoBehaviour
         }
         // Expects at least five children; the fifth marks where the light is placed.
         Transform target = transform.GetChild(4);
-        our = Instantiate(spawnObject, target.position, spawnObject.transform.rotation) as GameObject;
+        our = Instantiate(spawnObject, target.position, spawnObject.transform.rotation);
         our.transform.parent = gameObject.transform;
         Light l = our.GetComponent<Light>();
         // Spreads intensity around the prefab value, e.g. 1.0 with variation 0.5 gives 0.75 to

@@ -25,7 +25,7 @@ public class Level
         foreach (ImlLevelEditorPieceCache Cache in Pieces)
         {
             GameObject Prefab = data.MapPrefabs.Find(p => p.name == Cache.Name);
-            GameObject Piece = Object.Instantiate(Prefab, Cache.LocalPos, Quaternion.identity) as GameObject;
+            GameObject Piece = Object.Instantiate(Prefab, Cache.LocalPos, Quaternion.identity);
             Piece.transform.localEulerAngles = Cache.LocalEuler;
             Piece.transform.localScale = Cache.LocalScale;
             Piece.AddComponent<ImlMapEditorPiece>();

@@ -40,14 +40,14 @@ namespace UnityEngine
         // The stand-in loads no other scene: Host.Clear ends every object.
         public static void DontDestroyOnLoad(Object o) { }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = (GameObject)original, copy = source.Copy(null);
+            GameObject source = original as GameObject, copy = source.Copy(null);
             copy.name += "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.SetActive(source.activeSelf);
-            return copy;
+            return copy as T;
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object =>
