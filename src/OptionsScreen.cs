@@ -16,11 +16,11 @@ public class OptionsScreen : MenuScreen {
         backMenu = Menu.Instance.ActiveMenuScreen.name;
         Menu.Instance.Activate(name);
 
-        if (ALRORIOSingleton<GameManager>.I != null)
+        if (GameManager.I != null)
         {
             // Game state is paused while the options are open and restored in ReturnMenu.
-            wasInGame = ALRORIOSingleton<GameManager>.I.inGame;
-            ALRORIOSingleton<GameManager>.I.inGame = false;
+            wasInGame = GameManager.I.inGame;
+            GameManager.I.inGame = false;
         }
         else
         {
@@ -32,9 +32,9 @@ public class OptionsScreen : MenuScreen {
     {
         Menu.Instance.Activate(backMenu);
 		transform.parent.GetComponentInChildren<OptionsButton>().Toggle(false);
-        if (ALRORIOSingleton<GameManager>.I != null)
+        if (GameManager.I != null)
         {
-            ALRORIOSingleton<GameManager>.I.inGame = wasInGame;
+            GameManager.I.inGame = wasInGame;
 
         }
 

@@ -32,11 +32,11 @@ public class ProfileScreen : MenuScreen
         // Must run before Activate, otherwise the active screen would already be this one.
         backMenu = Menu.Instance.ActiveMenuScreen.name;
         Menu.Instance.Activate(name);
-        if (ALRORIOSingleton<GameManager>.I != null)
+        if (GameManager.I != null)
         {
-            wasInGame = ALRORIOSingleton<GameManager>.I.inGame;
+            wasInGame = GameManager.I.inGame;
             // Leaves game mode while the profile is shown; ReturnMenu puts the saved state back.
-            ALRORIOSingleton<GameManager>.I.inGame = false;
+            GameManager.I.inGame = false;
         }
         else
         {
@@ -47,9 +47,9 @@ public class ProfileScreen : MenuScreen
     public void ReturnMenu()
     {
         Menu.Instance.Activate(backMenu);
-        if (ALRORIOSingleton<GameManager>.I != null)
+        if (GameManager.I != null)
         {
-            ALRORIOSingleton<GameManager>.I.inGame = wasInGame;
+            GameManager.I.inGame = wasInGame;
 
         }
 

@@ -9,8 +9,8 @@ public class VehicleSelection : ALRORIOSingleton<VehicleSelection>
     /// </summary>
     public void ShowVehicleSelection()
     {
-        ALRORIOSingleton<P_Levels>.I.mainCamera.SetActive(false);
-        ALRORIOSingleton<P_Levels>.I.vehicleSelectionCamera.SetActive(true);
+        P_Levels.I.mainCamera.SetActive(false);
+        P_Levels.I.vehicleSelectionCamera.SetActive(true);
         Menu.Instance.Activate("VehicleSelection");
         // Restores the current vehicle to its Player start pose before browsing begins.
         VehicleSelection.I.SelectedVehicle.transform.position = VehicleSelection.I.SelectedVehicle.GetComponent<Player>().startingPos;
@@ -46,15 +46,15 @@ public class VehicleSelection : ALRORIOSingleton<VehicleSelection>
     public void SelectVehicle()
     {
         this.SelectedVehicle = this.PlayableVehicles[this.currentVehicleIndex];
-        ALRORIOSingleton<ReferenceManager>.I.RefreshRefrences();
+        ReferenceManager.I.RefreshRefrences();
     }
 
     public void PlaceVehicleAtStartingPosition()
     {
-        this.SelectedVehicle.transform.position = ALRORIOSingleton<P_Levels>.I.startingPosition.position;
+        this.SelectedVehicle.transform.position = P_Levels.I.startingPosition.position;
         // Uses localRotation, which matches world rotation only when startingPosition has no
         // rotated parent.
-        this.SelectedVehicle.transform.rotation = ALRORIOSingleton<P_Levels>.I.startingPosition.localRotation;
+        this.SelectedVehicle.transform.rotation = P_Levels.I.startingPosition.localRotation;
     }
 
     /// <summary>
