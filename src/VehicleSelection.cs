@@ -31,11 +31,9 @@ public class VehicleSelection : ALRORIOSingleton<VehicleSelection>
         this.SelectVehicle();
         if (this.Disabled)
         {
-            GameObject[] guiButtons = this.GuiButtons;
-            for (int i = 0; i < guiButtons.Length; i++)
+            foreach (GameObject guiButton in this.GuiButtons)
             {
-                GameObject gameObject = guiButtons[i];
-                gameObject.SetActive(false);
+                guiButton.SetActive(false);
             }
         }
     }
@@ -73,7 +71,6 @@ public class VehicleSelection : ALRORIOSingleton<VehicleSelection>
             thisTransform.position = Vector3.Lerp(startPos, endPos, i);
             yield return new WaitForEndOfFrame();
         }
-        yield break;
     }
 
     public void SelectNextVehicle()
