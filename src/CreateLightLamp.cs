@@ -5,7 +5,7 @@ public class CreateLightLamp : MonoBehaviour
 {
 
     public GameObject spawnObject;
-    GameObject our;
+    GameObject spawnedLight;
     public int brokenLampsEvery = 10;
     public float intensityVariation = 0.5f;
     public int flickeringLampsEvery = 10;
@@ -23,9 +23,9 @@ public class CreateLightLamp : MonoBehaviour
         }
         // Expects at least five children; the fifth marks where the light is placed.
         Transform target = transform.GetChild(4);
-        our = Instantiate(spawnObject, target.position, spawnObject.transform.rotation);
-        our.transform.parent = gameObject.transform;
-        Light l = our.GetComponent<Light>();
+        spawnedLight = Instantiate(spawnObject, target.position, spawnObject.transform.rotation);
+        spawnedLight.transform.parent = gameObject.transform;
+        Light l = spawnedLight.GetComponent<Light>();
         // Spreads intensity around the prefab value, e.g. 1.0 with variation 0.5 gives 0.75 to
         // 1.25.
         l.intensity = Random.Range(l.intensity - intensityVariation / 2, l.intensity + intensityVariation / 2);
@@ -40,7 +40,7 @@ public class CreateLightLamp : MonoBehaviour
         while (gameObject.activeInHierarchy)
         {
             yield return new WaitForSeconds(Random.Range(0, flickerMaxWait));
-            Light l = our.GetComponent<Light>();
+            Light l = spawnedLight.GetComponent<Light>();
             float intensity = l.intensity;
 
             // The integer Range excludes 10, so a burst has 1 to 9 steps.
@@ -68,13 +68,13 @@ public class CreateLightLamp : MonoBehaviour
     void OnEnable()
     {
         // Keeps the spawned light in step with this object's active state.
-        if (our)
-            our.SetActive(true);
+        if (spawnedLight)
+            spawnedLight.SetActive(true);
     }
 
     void OnDisable()
     {
-        if (our)
-            our.SetActive(false);
+        if (spawnedLight)
+            spawnedLight.SetActive(false);
     }
 }
