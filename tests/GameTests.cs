@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test plays the example's scene through the host stand-in; one per job, then the rules.
+// Each test plays the example's scene through the host stand-in; one for each part, then the rules.
 public class GameTests
 {
     private Scene scene;
